@@ -523,10 +523,11 @@ namespace TempleFrontend
 			// present.
 			if( !System.IO.File.Exists("toee.exe") || 
 				(System.IO.File.Exists("toee.exe") && (!System.IO.File.Exists("temple.dll"))) ||
-				(System.IO.File.Exists("toee.exe") && (!System.IO.File.Exists("modules\\ToEE.dat"))))
+				(System.IO.File.Exists("toee.exe") && (!System.IO.File.Exists("modules/ToEE.dat"))))
 			{
 				System.Windows.Forms.MessageBox.Show("This program must be started from Temple of Elemental Evil root folder.\n\nNOTE: If you are running the Front-End from the game folder but are still getting this error, make sure you have installed the official ToEE Patch 2 before continuing.","Error",MessageBoxButtons.OK,MessageBoxIcon.Stop);
 				Application.Exit();
+				return;
 			}
 
 			// Every later relative path resolves against the executable's folder. The check above
@@ -538,11 +539,11 @@ namespace TempleFrontend
 			// in the ToEE's folder.
 			//
 
-			if (System.IO.File.Exists("data\\module.ifo"))
+			if (System.IO.File.Exists("data/module.ifo"))
 			{
 				try
 				{
-					System.IO.StreamReader SR = new System.IO.StreamReader("data\\module.ifo");
+					System.IO.StreamReader SR = new System.IO.StreamReader("data/module.ifo");
 					string wtt = SR.ReadLine();
 					SR.Close();
 
@@ -583,27 +584,27 @@ namespace TempleFrontend
 			//
 			try
 			{
-				if(!System.IO.Directory.Exists("data\\sound"))
+				if(!System.IO.Directory.Exists("data/sound"))
 				{
-					System.IO.Directory.CreateDirectory("data\\sound");
+					System.IO.Directory.CreateDirectory("data/sound");
 				}
 
 				// If we have a hanging "sound" folder, put it back into the proper folder
-				if (System.IO.Directory.Exists("Frontend\\sound"))
+				if (System.IO.Directory.Exists("Frontend/sound"))
 				{
-					if(System.IO.Directory.Exists("data\\sound\\music"))
-						System.IO.Directory.Delete("data\\sound\\music",true);
-					if(!System.IO.Directory.Exists("data\\sound"))
-						System.IO.Directory.CreateDirectory("data\\sound");
-					System.IO.Directory.Move("Frontend\\sound","data\\sound\\music");
+					if(System.IO.Directory.Exists("data/sound/music"))
+						System.IO.Directory.Delete("data/sound/music",true);
+					if(!System.IO.Directory.Exists("data/sound"))
+						System.IO.Directory.CreateDirectory("data/sound");
+					System.IO.Directory.Move("Frontend/sound","data/sound/music");
 				}
 
 				// If we have a hanging "movies" folder, put it back into the proper folder
-				if (System.IO.Directory.Exists("Frontend\\movies"))
+				if (System.IO.Directory.Exists("Frontend/movies"))
 				{
-					if(System.IO.Directory.Exists("data\\movies"))
-						System.IO.Directory.Delete("data\\movies",true);
-					System.IO.Directory.Move("Frontend\\movies","data\\movies");
+					if(System.IO.Directory.Exists("data/movies"))
+						System.IO.Directory.Delete("data/movies",true);
+					System.IO.Directory.Move("Frontend/movies","data/movies");
 				}
 
 				// Create the Frontend folder if it is missing
@@ -611,10 +612,10 @@ namespace TempleFrontend
 					System.IO.Directory.CreateDirectory("Frontend");
 
 				// Put things where they were
-				if(System.IO.Directory.Exists("data\\sound\\music"))
-					System.IO.Directory.Move("data\\sound\\music","Frontend\\sound");
-				if(System.IO.Directory.Exists("data\\movies"))
-					System.IO.Directory.Move("data\\movies","Frontend\\movies");
+				if(System.IO.Directory.Exists("data/sound/music"))
+					System.IO.Directory.Move("data/sound/music","Frontend/sound");
+				if(System.IO.Directory.Exists("data/movies"))
+					System.IO.Directory.Move("data/movies","Frontend/movies");
 			}
 			catch (Exception ex)
 			{
@@ -639,7 +640,7 @@ namespace TempleFrontend
 				}
 			}
 
-			string[] Mods = System.IO.Directory.GetDirectories("modules\\");
+			string[] Mods = System.IO.Directory.GetDirectories("modules/");
 			foreach (string Mod in Mods)
 			{
 				if (System.IO.Path.GetFileName(Mod).ToLower() != "toee")
@@ -687,6 +688,7 @@ namespace TempleFrontend
 					{
 						System.Windows.Forms.MessageBox.Show("WARNING: Incompatible TempleFrontend.ini detected! Please delete your old settings file before proceeding!","Warning",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 						Application.Exit();
+						return;
 					}
 				}
 
@@ -698,7 +700,7 @@ namespace TempleFrontend
 				else
 					this.Modules.SelectedIndex = 0;
 				
-				if (System.IO.File.Exists("Frontend\\movies\\TroikaLogo.bik"))
+				if (System.IO.File.Exists("Frontend/movies/TroikaLogo.bik"))
 					this.restore.Text = "Disable Intro Movies";
 				else
 					this.restore.Text = "Enable Intro Movies";
@@ -722,7 +724,7 @@ namespace TempleFrontend
 			if (this.Modules.SelectedIndex > 0)
 			{
 				temp = this.Modules.Items[this.Modules.SelectedIndex].ToString();
-				string ModToEE = "modules\\"+temp+".dat";
+				string ModToEE = "modules/"+temp+".dat";
 				if (!System.IO.File.Exists(ModToEE))
 				{
 					if (System.Windows.Forms.MessageBox.Show("You are running this module for the first time. You will need to install it first (it will take 300 MB of extra space on your hard disk drive). Do you want to install it now?","Please confirm installing a new module",MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.No)
@@ -736,7 +738,7 @@ namespace TempleFrontend
 						{
 							// Installing a module copies the default ToEE.dat under the module's
 							// name. Deactivation later deletes that copy.
-							System.IO.File.Copy("modules\\ToEE.dat",ModToEE);
+							System.IO.File.Copy("modules/ToEE.dat",ModToEE);
 							System.Windows.Forms.MessageBox.Show("Installation successful. The module will start.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 						}
 						catch (Exception ex)
@@ -950,14 +952,14 @@ namespace TempleFrontend
 			{
 				// The parked folders have to be back in data before the game starts. This reverses
 				// the parking done at startup.
-				if (System.IO.Directory.Exists("data\\movies") && System.IO.Directory.Exists("Frontend\\movies"))
-					System.IO.Directory.Delete("data\\movies");
-				if (!System.IO.Directory.Exists("data\\sound"))
-					System.IO.Directory.CreateDirectory("data\\sound");
-				if (System.IO.Directory.Exists("data\\sound\\music"))
-					System.IO.Directory.Delete("data\\sound\\music");
-				System.IO.Directory.Move("Frontend\\sound","data\\sound\\music");
-				System.IO.Directory.Move("Frontend\\movies","data\\movies");
+				if (System.IO.Directory.Exists("data/movies") && System.IO.Directory.Exists("Frontend/movies"))
+					System.IO.Directory.Delete("data/movies");
+				if (!System.IO.Directory.Exists("data/sound"))
+					System.IO.Directory.CreateDirectory("data/sound");
+				if (System.IO.Directory.Exists("data/sound/music"))
+					System.IO.Directory.Delete("data/sound/music");
+				System.IO.Directory.Move("Frontend/sound","data/sound/music");
+				System.IO.Directory.Move("Frontend/movies","data/movies");
 			}
 			catch (Exception ex)
 			{
@@ -973,11 +975,11 @@ namespace TempleFrontend
 				//
 				// Clean the maps cache first
 				//
-				if(System.IO.Directory.Exists("modules\\"+temp+"\\maps\\"))
+				if(System.IO.Directory.Exists("modules/"+temp+"/maps/"))
 				{
 					// Deletes every file directly in the module's maps folder. Subfolders are left
 					// in place.
-					string[] Mods = System.IO.Directory.GetFiles("modules\\"+temp+"\\maps\\");
+					string[] Mods = System.IO.Directory.GetFiles("modules/"+temp+"/maps/");
 					foreach (string Mod in Mods)
 					{
 						System.IO.File.Delete(Mod);
@@ -987,7 +989,7 @@ namespace TempleFrontend
 				//
 				// Clean the script ups next. First the root scripts folder
 				//
-				string[] SCR = System.IO.Directory.GetFiles("data\\scr\\","*.pyc");
+				string[] SCR = System.IO.Directory.GetFiles("data/scr/","*.pyc");
 				foreach(string S in SCR)
 				{
 					System.IO.File.Delete(S);
@@ -996,9 +998,9 @@ namespace TempleFrontend
 				//
 				// Then the Co8's utility folder, if needed
 				//
-				if(System.IO.Directory.Exists("data\\scr\\co8Util\\"))
+				if(System.IO.Directory.Exists("data/scr/co8Util/"))
 				{
-					SCR = System.IO.Directory.GetFiles("data\\scr\\co8Util\\","*.pyc");
+					SCR = System.IO.Directory.GetFiles("data/scr/co8Util/","*.pyc");
 					foreach(string S in SCR)
 					{
 						System.IO.File.Delete(S);
@@ -1111,23 +1113,23 @@ namespace TempleFrontend
 		{
 			// The state is judged by TroikaLogo.bik alone. All five intro files are renamed to or
 			// from a ".bik0" suffix, so all five must be in the same state.
-			if( System.IO.File.Exists("Frontend\\movies\\TroikaLogo.bik"))
+			if( System.IO.File.Exists("Frontend/movies/TroikaLogo.bik"))
 			{
-				System.IO.File.Move("Frontend\\movies\\TroikaLogo.bik","Frontend\\movies\\TroikaLogo.bik0");
-				System.IO.File.Move("Frontend\\movies\\WotCLogo.bik","Frontend\\movies\\WotCLogo.bik0");
-				System.IO.File.Move("Frontend\\movies\\Legal.bik","Frontend\\movies\\Legal.bik0");
-				System.IO.File.Move("Frontend\\movies\\introcinematic.bik","Frontend\\movies\\introcinematic.bik0");
-				System.IO.File.Move("Frontend\\movies\\AtariLogo.bik","Frontend\\movies\\AtariLogo.bik0");
+				System.IO.File.Move("Frontend/movies/TroikaLogo.bik","Frontend/movies/TroikaLogo.bik0");
+				System.IO.File.Move("Frontend/movies/WotCLogo.bik","Frontend/movies/WotCLogo.bik0");
+				System.IO.File.Move("Frontend/movies/Legal.bik","Frontend/movies/Legal.bik0");
+				System.IO.File.Move("Frontend/movies/introcinematic.bik","Frontend/movies/introcinematic.bik0");
+				System.IO.File.Move("Frontend/movies/AtariLogo.bik","Frontend/movies/AtariLogo.bik0");
 				System.Windows.Forms.MessageBox.Show("Intro movies disabled.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				this.restore.Text = "Enable Intro Movies";
 			}
 			else
 			{
-				System.IO.File.Move("Frontend\\movies\\TroikaLogo.bik0","Frontend\\movies\\TroikaLogo.bik");
-				System.IO.File.Move("Frontend\\movies\\WotCLogo.bik0","Frontend\\movies\\WotCLogo.bik");
-				System.IO.File.Move("Frontend\\movies\\Legal.bik0","Frontend\\movies\\Legal.bik");
-				System.IO.File.Move("Frontend\\movies\\introcinematic.bik0","Frontend\\movies\\introcinematic.bik");
-				System.IO.File.Move("Frontend\\movies\\AtariLogo.bik0","Frontend\\movies\\AtariLogo.bik");
+				System.IO.File.Move("Frontend/movies/TroikaLogo.bik0","Frontend/movies/TroikaLogo.bik");
+				System.IO.File.Move("Frontend/movies/WotCLogo.bik0","Frontend/movies/WotCLogo.bik");
+				System.IO.File.Move("Frontend/movies/Legal.bik0","Frontend/movies/Legal.bik");
+				System.IO.File.Move("Frontend/movies/introcinematic.bik0","Frontend/movies/introcinematic.bik");
+				System.IO.File.Move("Frontend/movies/AtariLogo.bik0","Frontend/movies/AtariLogo.bik");
 				System.Windows.Forms.MessageBox.Show("Intro movies enabled.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				this.restore.Text = "Disable Intro Movies";
 			}
@@ -1139,13 +1141,13 @@ namespace TempleFrontend
 		/// </summary>
 		private void button2_Click(object sender, System.EventArgs e)
 		{
-			if( System.IO.File.Exists("Frontend\\movies\\TroikaLogo.bik0"))
+			if( System.IO.File.Exists("Frontend/movies/TroikaLogo.bik0"))
 			{
-				System.IO.File.Move("Frontend\\movies\\TroikaLogo.bik0","Frontend\\movies\\TroikaLogo.bik");
-				System.IO.File.Move("Frontend\\movies\\WotCLogo.bik0","Frontend\\movies\\WotCLogo.bik");
-				System.IO.File.Move("Frontend\\movies\\Legal.bik0","Frontend\\movies\\Legal.bik");
-				System.IO.File.Move("Frontend\\movies\\introcinematic.bik0","Frontend\\movies\\introcinematic.bik");
-				System.IO.File.Move("Frontend\\movies\\AtariLogo.bik0","Frontend\\movies\\AtariLogo.bik");
+				System.IO.File.Move("Frontend/movies/TroikaLogo.bik0","Frontend/movies/TroikaLogo.bik");
+				System.IO.File.Move("Frontend/movies/WotCLogo.bik0","Frontend/movies/WotCLogo.bik");
+				System.IO.File.Move("Frontend/movies/Legal.bik0","Frontend/movies/Legal.bik");
+				System.IO.File.Move("Frontend/movies/introcinematic.bik0","Frontend/movies/introcinematic.bik");
+				System.IO.File.Move("Frontend/movies/AtariLogo.bik0","Frontend/movies/AtariLogo.bik");
 				System.Windows.Forms.MessageBox.Show("Intro movies enabled.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 			}
 			else
@@ -1184,7 +1186,7 @@ namespace TempleFrontend
 					string wtt = "";
 					// Without module.ifo the data folder can't be identified, so it is deleted
 					// with all its contents and data.ToEE takes its place.
-					if (!System.IO.File.Exists("data\\module.ifo"))
+					if (!System.IO.File.Exists("data/module.ifo"))
 					{
 						//corrupted data directory
 						System.IO.Directory.Delete("data",true);
@@ -1194,7 +1196,7 @@ namespace TempleFrontend
 					}
 					try
 					{
-						System.IO.StreamReader SR = new System.IO.StreamReader("data\\module.ifo");
+						System.IO.StreamReader SR = new System.IO.StreamReader("data/module.ifo");
 						wtt = SR.ReadLine();
 						SR.Close();
 					}
@@ -1214,7 +1216,7 @@ namespace TempleFrontend
 						catch (Exception ex)
 						{
 							System.Windows.Forms.MessageBox.Show("0007: Error: One of the game folders can't be accessed! Make sure that no other application uses any of the game folders, then try again.");
-							System.IO.StreamWriter SW = new System.IO.StreamWriter("data\\module.ifo");
+							System.IO.StreamWriter SW = new System.IO.StreamWriter("data/module.ifo");
 							SW.WriteLine(Last);
 							SW.Close();
 							Application.Exit();
@@ -1228,7 +1230,7 @@ namespace TempleFrontend
 				{
 					try
 					{
-						System.IO.StreamWriter SW2 = new System.IO.StreamWriter("data."+Last+"\\module.ifo");
+						System.IO.StreamWriter SW2 = new System.IO.StreamWriter("data."+Last+"/module.ifo");
 						SW2.WriteLine(Last);
 						SW2.Close();
 					}
@@ -1252,7 +1254,7 @@ namespace TempleFrontend
 				{
 					try
 					{
-						System.IO.StreamWriter SW2 = new System.IO.StreamWriter("data.ToEE\\module.ifo");
+						System.IO.StreamWriter SW2 = new System.IO.StreamWriter("data.ToEE/module.ifo");
 						SW2.WriteLine("ToEE");
 						SW2.Close();
 					}
@@ -1279,7 +1281,7 @@ namespace TempleFrontend
 				string PlannedData = this.Modules.Items[this.Modules.SelectedIndex].ToString();
 
 				System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(Application.ExecutablePath));
-				string PlannedDescPath = "modules\\"+PlannedData+"\\description.txt";
+				string PlannedDescPath = "modules/"+PlannedData+"/description.txt";
 				string BTDLL = "temple.dll.ToEE";
 				if (System.IO.File.Exists(BTDLL))
 				{
@@ -1312,7 +1314,7 @@ namespace TempleFrontend
 
 				// Check if temple.dll needs to be upgraded for the module,
 				// and copy it if needed
-				string NewDLL = "modules\\"+PlannedData+"\\temple.dll";
+				string NewDLL = "modules/"+PlannedData+"/temple.dll";
 				if (System.IO.File.Exists(NewDLL))
 				{
 					// Back up the original dll, just in case
@@ -1332,7 +1334,7 @@ namespace TempleFrontend
 				{
 					try
 					{
-						System.IO.StreamReader SR = new System.IO.StreamReader("data\\module.ifo");
+						System.IO.StreamReader SR = new System.IO.StreamReader("data/module.ifo");
 						Last = SR.ReadLine();
 						SR.Close();
 					}
@@ -1369,22 +1371,22 @@ namespace TempleFrontend
 				// Music and movie files of the incoming module are moved into the parked Frontend
 				// folders. A file whose name is already there stays in the module folder, so the
 				// first file of each name wins.
-				if (System.IO.Directory.Exists(TEMP+"\\sound\\music"))
+				if (System.IO.Directory.Exists(TEMP+"/sound/music"))
 				{
-					string[] Files = System.IO.Directory.GetFiles(TEMP+"\\sound\\music","*.*");
+					string[] Files = System.IO.Directory.GetFiles(TEMP+"/sound/music","*.*");
 					foreach (string file1 in Files)
 					{
-						if(!System.IO.File.Exists("Frontend\\sound\\"+System.IO.Path.GetFileName(file1)))
-							System.IO.File.Move(file1,"Frontend\\sound\\"+System.IO.Path.GetFileName(file1));
+						if(!System.IO.File.Exists("Frontend/sound/"+System.IO.Path.GetFileName(file1)))
+							System.IO.File.Move(file1,"Frontend/sound/"+System.IO.Path.GetFileName(file1));
 					}
 				}
-				if (System.IO.Directory.Exists(TEMP+"\\movies"))
+				if (System.IO.Directory.Exists(TEMP+"/movies"))
 				{
-					string[] Files2 = System.IO.Directory.GetFiles(TEMP+"\\movies","*.*");
+					string[] Files2 = System.IO.Directory.GetFiles(TEMP+"/movies","*.*");
 					foreach (string file2 in Files2)
 					{
-						if(!System.IO.File.Exists("Frontend\\movies\\"+System.IO.Path.GetFileName(file2)))
-							System.IO.File.Move(file2,"Frontend\\movies\\"+System.IO.Path.GetFileName(file2));
+						if(!System.IO.File.Exists("Frontend/movies/"+System.IO.Path.GetFileName(file2)))
+							System.IO.File.Move(file2,"Frontend/movies/"+System.IO.Path.GetFileName(file2));
 					}
 				}
 
@@ -1394,7 +1396,7 @@ namespace TempleFrontend
 					{
 						// module.ifo is rewritten with the incoming name before the folder becomes
 						// data, so the next switch parks it under the right name.
-						System.IO.StreamWriter SW2 = new System.IO.StreamWriter("data."+PlannedData+"\\module.ifo");
+						System.IO.StreamWriter SW2 = new System.IO.StreamWriter("data."+PlannedData+"/module.ifo");
 						SW2.WriteLine(PlannedData);
 						SW2.Close();
 					}
@@ -1420,7 +1422,7 @@ namespace TempleFrontend
 					// folder, which is moved in and labelled "ToEE".
 					try
 					{
-						System.IO.StreamWriter SW2 = new System.IO.StreamWriter("data.ToEE\\module.ifo");
+						System.IO.StreamWriter SW2 = new System.IO.StreamWriter("data.ToEE/module.ifo");
 						SW2.WriteLine("ToEE");
 						SW2.Close();
 					}
@@ -1462,14 +1464,14 @@ namespace TempleFrontend
 				System.Windows.Forms.MessageBox.Show("This module can't be deactivated.","Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return;
 			}
-			if(!System.IO.File.Exists("modules\\"+temp+".dat"))
+			if(!System.IO.File.Exists("modules/"+temp+".dat"))
 			{
 				System.Windows.Forms.MessageBox.Show("This module is not active.","Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return;
 			}
 			else
 			{
-				System.IO.FileInfo FI = new System.IO.FileInfo(System.IO.Path.GetDirectoryName(Application.ExecutablePath)+"\\modules\\"+temp+".dat");
+				System.IO.FileInfo FI = new System.IO.FileInfo(System.IO.Path.GetDirectoryName(Application.ExecutablePath)+"/modules/"+temp+".dat");
 				// Only a data file of exactly this length is deleted. Any other length is refused
 				// as a custom file, per the message below.
 				if (FI.Length != 290490196)
@@ -1483,9 +1485,9 @@ namespace TempleFrontend
 
 			System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(Application.ExecutablePath));
 
-			if(System.IO.File.Exists("modules\\"+temp+".dat"))
+			if(System.IO.File.Exists("modules/"+temp+".dat"))
 			{
-				System.IO.File.Delete("modules\\"+temp+".dat");
+				System.IO.File.Delete("modules/"+temp+".dat");
 				System.Windows.Forms.MessageBox.Show("Module deactivated.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 			}
 			this.Modules.SelectedIndex=0;
@@ -1497,12 +1499,16 @@ namespace TempleFrontend
 			// Move back the intro movies to their places
 			try
 			{
-				if (!System.IO.Directory.Exists("data\\sound"))
-					System.IO.Directory.CreateDirectory("data\\sound");
-				if (System.IO.Directory.Exists("Frontend\\sound"))
-					System.IO.Directory.Move("Frontend\\sound","data\\sound\\music");
-				if (System.IO.Directory.Exists("Frontend\\movies"))
-					System.IO.Directory.Move("Frontend\\movies","data\\movies");
+				// data/sound is made only when there is music to put back, so a refused start
+				// leaves a folder that is not the game's as it was.
+				if (System.IO.Directory.Exists("Frontend/sound"))
+				{
+					if (!System.IO.Directory.Exists("data/sound"))
+						System.IO.Directory.CreateDirectory("data/sound");
+					System.IO.Directory.Move("Frontend/sound","data/sound/music");
+				}
+				if (System.IO.Directory.Exists("Frontend/movies"))
+					System.IO.Directory.Move("Frontend/movies","data/movies");
 				// Delete without recursion succeeds only when Frontend is empty, so any leftovers
 				// keep the folder. Errors here are swallowed so closing always goes ahead.
 				System.IO.Directory.Delete("Frontend");
@@ -1520,10 +1526,10 @@ namespace TempleFrontend
 
 		private void btnPortraitPackChanger_Click(object sender, System.EventArgs e)
 		{
-			if (System.IO.Directory.Exists("data\\art\\interface\\portraits"))
+			if (System.IO.Directory.Exists("data/art/interface/portraits"))
 			{
 				// The packs come from the data folder of whichever module is active.
-				string[] Packs = System.IO.Directory.GetFiles("data\\art\\interface\\portraits","*.ppf");
+				string[] Packs = System.IO.Directory.GetFiles("data/art/interface/portraits","*.ppf");
 				// GetUpperBound(0) is -1 for an empty array, so this test means at least one pack
 				// exists.
 				if(Packs.GetUpperBound(0) >= 0)
@@ -1539,14 +1545,14 @@ namespace TempleFrontend
 					PortraitChanger PC = new PortraitChanger();
 					if(PC.ShowDialog() == DialogResult.OK)
 					{
-						string SourcePath = "data\\art\\interface\\portraits\\"+PC.PackToSetup+".ppf";
+						string SourcePath = "data/art/interface/portraits/"+PC.PackToSetup+".ppf";
 						// File.Copy without overwrite throws when the target exists, so the old
 						// portraits.mes is deleted first.
-						if(System.IO.File.Exists("data\\art\\interface\\portraits\\portraits.mes"))
+						if(System.IO.File.Exists("data/art/interface/portraits/portraits.mes"))
 						{
-							System.IO.File.Delete("data\\art\\interface\\portraits\\portraits.mes");
+							System.IO.File.Delete("data/art/interface/portraits/portraits.mes");
 						}
-						System.IO.File.Copy(SourcePath,"data\\art\\interface\\portraits\\portraits.mes");
+						System.IO.File.Copy(SourcePath,"data/art/interface/portraits/portraits.mes");
 						System.Windows.Forms.MessageBox.Show("The portrait pack was changed successfully.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 					}
 				}

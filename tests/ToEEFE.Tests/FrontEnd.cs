@@ -31,7 +31,7 @@ namespace ToEEFE.Tests
 
 		static string Run(string file, params string[] args)
 		{
-			var start = new ProcessStartInfo(file) { RedirectStandardOutput = true, RedirectStandardError = true };
+			var start = new ProcessStartInfo(file) { RedirectStandardOutput = true };
 			foreach (string arg in args)
 				start.ArgumentList.Add(arg);
 			using var process = Process.Start(start);
@@ -68,7 +68,9 @@ namespace ToEEFE.Tests
 		public static void Until(Func<bool> condition, string what)
 		{
 			var clock = Stopwatch.StartNew();
-			while (!condition())
+			// A folder that the front-end is moving may be missing for a moment.
+			bool Holds() { try { return condition(); } catch (IOException) { return false; } }
+			while (!Holds())
 			{
 				Assert.True(clock.Elapsed.TotalSeconds < 20, "timed out waiting for " + what);
 				Thread.Sleep(100);

@@ -25,7 +25,8 @@ namespace ToEEFE.Tests
 		public void FolderThatIsNotTheGameRootIsRefusedAndLeftAsItWas()
 		{
 			using var fe = new FrontEnd();
-			File.Delete(fe["modules/ToEE.dat"]);
+			Directory.Delete(fe["modules"], true);
+			Directory.Delete(fe["data"], true);
 			string[] before = Tree(fe);
 			fe.Start();
 			Answer("Error");

@@ -519,6 +519,10 @@ namespace TempleFrontend
 
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
+			// Every relative path resolves against the executable's folder, this check included,
+			// whatever the starting working directory.
+			System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(Application.ExecutablePath));
+
 			// The game executable, its library and the default module data file must all be
 			// present.
 			if( !System.IO.File.Exists("toee.exe") || 
@@ -529,10 +533,6 @@ namespace TempleFrontend
 				Application.Exit();
 				return;
 			}
-
-			// Every later relative path resolves against the executable's folder. The check above
-			// ran against the starting working directory.
-			System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(Application.ExecutablePath));
 	
 			//
 			// First check if there is a duplicate folder problem
@@ -935,6 +935,7 @@ namespace TempleFrontend
 			{
 				System.Windows.Forms.MessageBox.Show("Error: TEMPLE.DLL can't be accessed! Make sure that no other application uses any of the game folders, then try again.");
 				Application.Exit();
+				return;
 			}
 
 			if (this.chkWindow.Checked)
@@ -1111,25 +1112,34 @@ namespace TempleFrontend
 
 		private void restore_Click(object sender, System.EventArgs e)
 		{
-			// The state is judged by TroikaLogo.bik alone. All five intro files are renamed to or
-			// from a ".bik0" suffix, so all five must be in the same state.
+			// The state is judged by TroikaLogo.bik alone. The five intro files are renamed to or
+			// from a ".bik0" suffix, and a file that is missing is passed over.
 			if( System.IO.File.Exists("Frontend/movies/TroikaLogo.bik"))
 			{
 				System.IO.File.Move("Frontend/movies/TroikaLogo.bik","Frontend/movies/TroikaLogo.bik0");
-				System.IO.File.Move("Frontend/movies/WotCLogo.bik","Frontend/movies/WotCLogo.bik0");
-				System.IO.File.Move("Frontend/movies/Legal.bik","Frontend/movies/Legal.bik0");
-				System.IO.File.Move("Frontend/movies/introcinematic.bik","Frontend/movies/introcinematic.bik0");
-				System.IO.File.Move("Frontend/movies/AtariLogo.bik","Frontend/movies/AtariLogo.bik0");
+				if (System.IO.File.Exists("Frontend/movies/WotCLogo.bik"))
+					System.IO.File.Move("Frontend/movies/WotCLogo.bik","Frontend/movies/WotCLogo.bik0");
+				if (System.IO.File.Exists("Frontend/movies/Legal.bik"))
+					System.IO.File.Move("Frontend/movies/Legal.bik","Frontend/movies/Legal.bik0");
+				if (System.IO.File.Exists("Frontend/movies/introcinematic.bik"))
+					System.IO.File.Move("Frontend/movies/introcinematic.bik","Frontend/movies/introcinematic.bik0");
+				if (System.IO.File.Exists("Frontend/movies/AtariLogo.bik"))
+					System.IO.File.Move("Frontend/movies/AtariLogo.bik","Frontend/movies/AtariLogo.bik0");
 				System.Windows.Forms.MessageBox.Show("Intro movies disabled.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				this.restore.Text = "Enable Intro Movies";
 			}
 			else
 			{
-				System.IO.File.Move("Frontend/movies/TroikaLogo.bik0","Frontend/movies/TroikaLogo.bik");
-				System.IO.File.Move("Frontend/movies/WotCLogo.bik0","Frontend/movies/WotCLogo.bik");
-				System.IO.File.Move("Frontend/movies/Legal.bik0","Frontend/movies/Legal.bik");
-				System.IO.File.Move("Frontend/movies/introcinematic.bik0","Frontend/movies/introcinematic.bik");
-				System.IO.File.Move("Frontend/movies/AtariLogo.bik0","Frontend/movies/AtariLogo.bik");
+				if (System.IO.File.Exists("Frontend/movies/TroikaLogo.bik0"))
+					System.IO.File.Move("Frontend/movies/TroikaLogo.bik0","Frontend/movies/TroikaLogo.bik");
+				if (System.IO.File.Exists("Frontend/movies/WotCLogo.bik0"))
+					System.IO.File.Move("Frontend/movies/WotCLogo.bik0","Frontend/movies/WotCLogo.bik");
+				if (System.IO.File.Exists("Frontend/movies/Legal.bik0"))
+					System.IO.File.Move("Frontend/movies/Legal.bik0","Frontend/movies/Legal.bik");
+				if (System.IO.File.Exists("Frontend/movies/introcinematic.bik0"))
+					System.IO.File.Move("Frontend/movies/introcinematic.bik0","Frontend/movies/introcinematic.bik");
+				if (System.IO.File.Exists("Frontend/movies/AtariLogo.bik0"))
+					System.IO.File.Move("Frontend/movies/AtariLogo.bik0","Frontend/movies/AtariLogo.bik");
 				System.Windows.Forms.MessageBox.Show("Intro movies enabled.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 				this.restore.Text = "Disable Intro Movies";
 			}
@@ -1144,10 +1154,14 @@ namespace TempleFrontend
 			if( System.IO.File.Exists("Frontend/movies/TroikaLogo.bik0"))
 			{
 				System.IO.File.Move("Frontend/movies/TroikaLogo.bik0","Frontend/movies/TroikaLogo.bik");
-				System.IO.File.Move("Frontend/movies/WotCLogo.bik0","Frontend/movies/WotCLogo.bik");
-				System.IO.File.Move("Frontend/movies/Legal.bik0","Frontend/movies/Legal.bik");
-				System.IO.File.Move("Frontend/movies/introcinematic.bik0","Frontend/movies/introcinematic.bik");
-				System.IO.File.Move("Frontend/movies/AtariLogo.bik0","Frontend/movies/AtariLogo.bik");
+				if (System.IO.File.Exists("Frontend/movies/WotCLogo.bik0"))
+					System.IO.File.Move("Frontend/movies/WotCLogo.bik0","Frontend/movies/WotCLogo.bik");
+				if (System.IO.File.Exists("Frontend/movies/Legal.bik0"))
+					System.IO.File.Move("Frontend/movies/Legal.bik0","Frontend/movies/Legal.bik");
+				if (System.IO.File.Exists("Frontend/movies/introcinematic.bik0"))
+					System.IO.File.Move("Frontend/movies/introcinematic.bik0","Frontend/movies/introcinematic.bik");
+				if (System.IO.File.Exists("Frontend/movies/AtariLogo.bik0"))
+					System.IO.File.Move("Frontend/movies/AtariLogo.bik0","Frontend/movies/AtariLogo.bik");
 				System.Windows.Forms.MessageBox.Show("Intro movies enabled.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 			}
 			else
@@ -1217,9 +1231,10 @@ namespace TempleFrontend
 						{
 							System.Windows.Forms.MessageBox.Show("0007: Error: One of the game folders can't be accessed! Make sure that no other application uses any of the game folders, then try again.");
 							System.IO.StreamWriter SW = new System.IO.StreamWriter("data/module.ifo");
-							SW.WriteLine(Last);
+							SW.WriteLine(wtt);
 							SW.Close();
 							Application.Exit();
+							return;
 						}
 					}
 					else
@@ -1505,8 +1520,13 @@ namespace TempleFrontend
 				{
 					if (!System.IO.Directory.Exists("data/sound"))
 						System.IO.Directory.CreateDirectory("data/sound");
+					// A module's emptied music and movies folders give way, as at launch.
+					if (System.IO.Directory.Exists("data/sound/music"))
+						System.IO.Directory.Delete("data/sound/music");
 					System.IO.Directory.Move("Frontend/sound","data/sound/music");
 				}
+				if (System.IO.Directory.Exists("data/movies") && System.IO.Directory.Exists("Frontend/movies"))
+					System.IO.Directory.Delete("data/movies");
 				if (System.IO.Directory.Exists("Frontend/movies"))
 					System.IO.Directory.Move("Frontend/movies","data/movies");
 				// Delete without recursion succeeds only when Frontend is empty, so any leftovers

@@ -136,6 +136,20 @@ namespace ToEEFE.Tests
 			Assert.False(Directory.Exists(fe["data.ToEE"]));
 			Assert.Equal(new byte[] { 0 }, fe.Bytes("temple.dll", 0, 1));
 		}
+
+		[Fact]
+		public void ModuleDataThatCannotBeParkedKeepsItsName()
+		{
+			using var fe = new FrontEnd();
+			fe.Start();
+			fe.Module(1);
+			Until(() => fe.Read("data/module.ifo") == "Sample", "the module's data");
+			Directory.CreateDirectory(fe["data.Sample"]);
+			fe.Module(0);
+			fe.Click("OK");
+			fe.Exited();
+			Assert.Equal("Sample", fe.Read("data/module.ifo"));
+		}
 	}
 
 	public class Launch
@@ -213,6 +227,19 @@ namespace ToEEFE.Tests
 			fe.Exited();
 			Assert.False(File.Exists(fe["modules/Sample.dat"]) || File.Exists(fe["toee.log"]));
 		}
+
+		[Fact]
+		public void LibraryThatCannotBeOpenedStopsTheLaunch()
+		{
+			using var fe = new FrontEnd();
+			fe.Start();
+			Window(MainWindow);
+			File.Delete(fe["temple.dll"]);
+			fe.Click("Launch The Temple of Elemental Evil");
+			fe.Click("OK");
+			fe.Exited();
+			Assert.False(File.Exists(fe["toee.log"]));
+		}
 	}
 
 	public class Options
@@ -230,6 +257,10 @@ namespace ToEEFE.Tests
 			Answer("Done");
 			Assert.All(movies, m => Assert.True(File.Exists(fe["Frontend/movies/" + m + ".bik"])));
 			Window("Disable Intro Movies");
+			File.Delete(fe["Frontend/movies/WotCLogo.bik"]);
+			fe.Click("Disable Intro Movies");
+			Answer("Done");
+			Assert.True(File.Exists(fe["Frontend/movies/AtariLogo.bik0"]));
 		}
 
 		[Fact]

@@ -544,18 +544,18 @@ namespace TempleFrontend
 				try
 				{
 					System.IO.StreamReader SR = new System.IO.StreamReader("data/module.ifo");
-					string wtt = SR.ReadLine();
+					string CurrentModule = SR.ReadLine();
 					SR.Close();
 
 					// The layout keeps one module in "data", named by the first line of
 					// data\module.ifo, and every other module in "data.<name>". A "data.<name>"
 					// for the module already in data breaks that rule, so startup stops.
-					if (System.IO.Directory.Exists("data."+wtt))
+					if (System.IO.Directory.Exists("data."+CurrentModule))
 					{
 						//duplicate detected
 						System.Windows.Forms.MessageBox.Show("Error: the duplicate directory for the current default module has been detected - that is, both 'data' and '"+
-							"data."+wtt+"' contain the same module. The cross-reference could not be resolved. Please delete the folder '"+
-							"data."+wtt+"' or move its contents into 'data' if your intention was to reinstall the default module.","Duplicate folder detected",
+							"data."+CurrentModule+"' contain the same module. The cross-reference could not be resolved. Please delete the folder '"+
+							"data."+CurrentModule+"' or move its contents into 'data' if your intention was to reinstall the default module.","Duplicate folder detected",
 							MessageBoxButtons.OK,MessageBoxIcon.Error);
 						Application.Exit();
 						return;
@@ -565,8 +565,8 @@ namespace TempleFrontend
 						// Renaming data away and straight back leaves the disk unchanged, but it
 						// throws if another process holds the folder. The catch below then reports
 						// it before any real folder swap begins.
-						System.IO.Directory.Move("data",("data."+wtt));
-						System.IO.Directory.Move("data."+wtt,"data");
+						System.IO.Directory.Move("data",("data."+CurrentModule));
+						System.IO.Directory.Move("data."+CurrentModule,"data");
 					}
 				}
 				catch (Exception ex)
@@ -1197,7 +1197,7 @@ namespace TempleFrontend
 				string Last="";
 				if (System.IO.Directory.Exists("data"))
 				{
-					string wtt = "";
+					string CurrentModule = "";
 					// Without module.ifo the data folder can't be identified, so it is deleted
 					// with all its contents and data.ToEE takes its place.
 					if (!System.IO.File.Exists("data/module.ifo"))
@@ -1211,7 +1211,7 @@ namespace TempleFrontend
 					try
 					{
 						System.IO.StreamReader SR = new System.IO.StreamReader("data/module.ifo");
-						wtt = SR.ReadLine();
+						CurrentModule = SR.ReadLine();
 						SR.Close();
 					}
 					catch (Exception ex)
@@ -1221,17 +1221,17 @@ namespace TempleFrontend
 					}
 
 					System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(Application.ExecutablePath));
-					if (wtt != Last)
+					if (CurrentModule != Last)
 					{
 						try
 						{
-							System.IO.Directory.Move("data",("data."+wtt));
+							System.IO.Directory.Move("data",("data."+CurrentModule));
 						}
 						catch (Exception ex)
 						{
 							System.Windows.Forms.MessageBox.Show("0007: Error: One of the game folders can't be accessed! Make sure that no other application uses any of the game folders, then try again.");
 							System.IO.StreamWriter SW = new System.IO.StreamWriter("data/module.ifo");
-							SW.WriteLine(wtt);
+							SW.WriteLine(CurrentModule);
 							SW.Close();
 							Application.Exit();
 							return;

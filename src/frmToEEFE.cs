@@ -980,10 +980,10 @@ namespace TempleFrontend
 				{
 					// Deletes every file directly in the module's maps folder. Subfolders are left
 					// in place.
-					string[] Mods = System.IO.Directory.GetFiles("modules/"+temp+"/maps/");
-					foreach (string Mod in Mods)
+					string[] Maps = System.IO.Directory.GetFiles("modules/"+temp+"/maps/");
+					foreach (string Map in Maps)
 					{
-						System.IO.File.Delete(Mod);
+						System.IO.File.Delete(Map);
 					}
 				}
 

@@ -712,7 +712,7 @@ namespace TempleFrontend
 
 		private void button1_Click(object sender, System.EventArgs e)
 		{
-			string temp="";
+			string ModuleName="";
 			// props is a field, so it is cleared here to keep flags from an earlier click out of
 			// this launch.
 			props="";
@@ -723,8 +723,8 @@ namespace TempleFrontend
 			// without "-mod:".
 			if (this.Modules.SelectedIndex > 0)
 			{
-				temp = this.Modules.Items[this.Modules.SelectedIndex].ToString();
-				string ModToEE = "modules/"+temp+".dat";
+				ModuleName = this.Modules.Items[this.Modules.SelectedIndex].ToString();
+				string ModToEE = "modules/"+ModuleName+".dat";
 				if (!System.IO.File.Exists(ModToEE))
 				{
 					if (System.Windows.Forms.MessageBox.Show("You are running this module for the first time. You will need to install it first (it will take 300 MB of extra space on your hard disk drive). Do you want to install it now?","Please confirm installing a new module",MessageBoxButtons.YesNo,MessageBoxIcon.Question) == DialogResult.No)
@@ -753,7 +753,7 @@ namespace TempleFrontend
 			else
 			{
 				// For the default module this name is used only to build the cache paths below.
-				temp = "ToEE";
+				ModuleName = "ToEE";
 			}
 
 			try
@@ -976,11 +976,11 @@ namespace TempleFrontend
 				//
 				// Clean the maps cache first
 				//
-				if(System.IO.Directory.Exists("modules/"+temp+"/maps/"))
+				if(System.IO.Directory.Exists("modules/"+ModuleName+"/maps/"))
 				{
 					// Deletes every file directly in the module's maps folder. Subfolders are left
 					// in place.
-					string[] Maps = System.IO.Directory.GetFiles("modules/"+temp+"/maps/");
+					string[] Maps = System.IO.Directory.GetFiles("modules/"+ModuleName+"/maps/");
 					foreach (string Map in Maps)
 					{
 						System.IO.File.Delete(Map);
@@ -1472,21 +1472,21 @@ namespace TempleFrontend
 			if (this.Modules.SelectedIndex == -1)
 				return;
 
-			string temp = this.Modules.Items[this.Modules.SelectedIndex].ToString();
+			string ModuleName = this.Modules.Items[this.Modules.SelectedIndex].ToString();
 
 			if (this.Modules.SelectedIndex == 0)
 			{
 				System.Windows.Forms.MessageBox.Show("This module can't be deactivated.","Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return;
 			}
-			if(!System.IO.File.Exists("modules/"+temp+".dat"))
+			if(!System.IO.File.Exists("modules/"+ModuleName+".dat"))
 			{
 				System.Windows.Forms.MessageBox.Show("This module is not active.","Error",MessageBoxButtons.OK,MessageBoxIcon.Warning);
 				return;
 			}
 			else
 			{
-				System.IO.FileInfo FI = new System.IO.FileInfo(System.IO.Path.GetDirectoryName(Application.ExecutablePath)+"/modules/"+temp+".dat");
+				System.IO.FileInfo FI = new System.IO.FileInfo(System.IO.Path.GetDirectoryName(Application.ExecutablePath)+"/modules/"+ModuleName+".dat");
 				// Only a data file of exactly this length is deleted. Any other length is refused
 				// as a custom file, per the message below.
 				if (FI.Length != 290490196)
@@ -1500,9 +1500,9 @@ namespace TempleFrontend
 
 			System.IO.Directory.SetCurrentDirectory(System.IO.Path.GetDirectoryName(Application.ExecutablePath));
 
-			if(System.IO.File.Exists("modules/"+temp+".dat"))
+			if(System.IO.File.Exists("modules/"+ModuleName+".dat"))
 			{
-				System.IO.File.Delete("modules/"+temp+".dat");
+				System.IO.File.Delete("modules/"+ModuleName+".dat");
 				System.Windows.Forms.MessageBox.Show("Module deactivated.","Done",MessageBoxButtons.OK,MessageBoxIcon.Information);
 			}
 			this.Modules.SelectedIndex=0;
